@@ -41,16 +41,16 @@ namespace DrawMethod_FBT_ZT_KJ_0
             double BP = d["北偏角"] + a - Math.PI / 2;
 
             Point[] pts = new Point[4];
-            pts[0] = new Point(-nn, -(KJL2 - KJL1), -(KJH1));
-            pts[1] = new Point(-(nn), -(KJL2 - KJL1), -(KJH1 + KJH2));
+            pts[0] = new Point(-nn, -(KJL2 - KJL1), -KJH1);
+            pts[1] = new Point(-nn, -(KJL2 - KJL1), -(KJH1 + KJH2));
             pts[2] = new Point(-(nn - AXB1), -(KJL2 - KJL1), -(KJH1 + KJH2));
-            pts[3] = new Point(-(nn - AXB1), -(KJL2 - KJL1), -(KJH1));
+            pts[3] = new Point(-(nn - AXB1), -(KJL2 - KJL1), -KJH1);
 
             Point[] pts2 = new Point[4];
-            pts2[0] = new Point(-(mm), KJL1, -(KJH1));
-            pts2[1] = new Point(-(mm), (KJL1), -(KJH1 + KJH2));
-            pts2[2] = new Point(-(mm - AXB1), (KJL1), -(KJH1 + KJH2));
-            pts2[3] = new Point(-(mm - AXB1), (KJL1), -(KJH1));
+            pts2[0] = new Point(-mm, KJL1, -KJH1);
+            pts2[1] = new Point(-mm, KJL1, -(KJH1 + KJH2));
+            pts2[2] = new Point(-(mm - AXB1), KJL1, -(KJH1 + KJH2));
+            pts2[3] = new Point(-(mm - AXB1), KJL1, -KJH1);
 
             //创建实体
             ulong plId1 = CCreateObject.CreatePline(ref pts[0], 4, true);
